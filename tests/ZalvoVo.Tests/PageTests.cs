@@ -36,6 +36,23 @@ public class PageTests
     }
 
     [Fact]
+    public async Task SkillsShowFiveStarsWithTheRatingMarkedAndATooltip()
+    {
+        await using var ctx = NewContext();
+        var page = ctx.Render<ZalvoVo.Pages.Skills>();
+
+        Assert.Equal(new[] { "Programming Languages", "Frameworks & SDKs", "Game Engines", "Tools", "Databases" },
+            page.FindAll(".skills-category > h2").Select(h => h.TextContent));
+        foreach (var (name, rating) in new[] { ("C#", 5), ("Java", 4), ("C++", 3), ("Godot", 2) })
+        {
+            var item = page.FindAll(".skill-item").Single(i => i.QuerySelector("h3").TextContent == name);
+            Assert.Equal(5, item.QuerySelectorAll(".fa-star").Length);
+            Assert.Equal(rating, item.QuerySelectorAll(".fa-star.checked").Length);
+            Assert.StartsWith(name, item.GetAttribute("data-tooltip"));
+        }
+    }
+
+    [Fact]
     public async Task PortfolioDescriptionTogglesOnlyItsOwnCard()
     {
         await using var ctx = NewContext();
