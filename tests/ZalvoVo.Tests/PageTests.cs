@@ -70,6 +70,22 @@ public class PageTests
     }
 
     [Fact]
+    public async Task EveryImageAndDownloadTheSiteRendersIsShipped()
+    {
+        await using var ctx = NewContext();
+        var pages = new IRenderedComponent<ComponentBase>[]
+        {
+            ctx.Render<ZalvoVo.Pages.Index>(), ctx.Render<ZalvoVo.Pages.Portfolio>(), ctx.Render<ZalvoVo.Pages.Contact>(),
+        };
+
+        var paths = pages.SelectMany(page => page.FindAll("img").Select(img => img.GetAttribute("src"))
+            .Concat(page.FindAll("a[download]").Select(a => a.GetAttribute("href")))).ToList();
+
+        Assert.Equal(14, paths.Count);
+        Assert.All(paths, path => Assert.True(File.Exists(Path.Combine(RandomFactTests.Wwwroot, path.TrimStart('/'))), path));
+    }
+
+    [Fact]
     public async Task ContactEmailButtonOpensMailto()
     {
         await using var ctx = NewContext();

@@ -10,7 +10,7 @@ namespace ZalvoVo.Tests;
 
 public class RandomFactTests
 {
-    private static readonly string Wwwroot = Path.Combine(AppContext.BaseDirectory, "wwwroot");
+    internal static readonly string Wwwroot = Path.Combine(AppContext.BaseDirectory, "wwwroot");
 
     /// <summary>Answers each GET with the file of that path under the site's wwwroot.</summary>
     private sealed class WwwrootHandler : HttpMessageHandler
