@@ -9,7 +9,7 @@ namespace ZalvoVo.Tests;
 
 public class PageTests
 {
-    private static BunitContext NewContext()
+    internal static BunitContext NewContext()
     {
         var ctx = new BunitContext();
         ctx.JSInterop.Mode = JSRuntimeMode.Loose;

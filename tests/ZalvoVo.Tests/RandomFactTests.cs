@@ -3,7 +3,6 @@ using System.Text.Json;
 using Bunit;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor;
-using MudBlazor.Services;
 using Xunit;
 
 namespace ZalvoVo.Tests;
@@ -33,9 +32,7 @@ public class RandomFactTests
         var facts = JsonDocument.Parse(File.ReadAllText(Path.Combine(Wwwroot, "data", "random-facts.json")))
             .RootElement.EnumerateArray().Select(f => f.GetProperty("fact").GetString()).ToList();
         var handler = new WwwrootHandler();
-        await using var ctx = new BunitContext();
-        ctx.JSInterop.Mode = JSRuntimeMode.Loose;
-        ctx.Services.AddMudServices();
+        await using var ctx = PageTests.NewContext();
         ctx.Services.AddScoped(_ => new HttpClient(handler) { BaseAddress = new Uri("http://localhost/") });
         var dialogs = ctx.Render<MudDialogProvider>();
         var home = ctx.Render<ZalvoVo.Pages.Index>();
