@@ -58,6 +58,7 @@ namespace ZalvoVo.Pages
                 "Images/TBSCover.png",
                 "TBS - 2d Turn-based Battle System",
                 "<p>Intuitive and powerful, this asset is designed to streamline the creation of turn-based strategies and RPGs.</p>");
+            builder.CloseElement();
 
             builder.AddMarkupContent(10, "<hr class=\"my-4\">");
             builder.AddMarkupContent(11, "<h2>Games</h2>");
@@ -129,10 +130,9 @@ namespace ZalvoVo.Pages
                 "<p>\"Beyond the Infernal Door\" is not just a game; it's an odyssey of self-discovery and redemption. With its rich, narrative-driven gameplay, players are forced to confront their morals, make critical decisions, and face the consequences of their actions. The game's unique blend of psychological intrigue and moral dilemmas ensures that no two journeys are the same, offering endless possibilities and multiple endings.</p>" +
                 "<p>Are you ready to brave the inferno, challenge the fates, and uncover the secrets that lie beyond the infernal door? Choose your path wisely, for each door opens to a world of possibilities, and every choice echoes through the corridors of eternity. Welcome to the game show like no other, where the stakes are eternal and redemption is the ultimate prize. Dare to step beyond the infernal door and shape the destinies that await in the shadows. The game beckons—are you game?</p>");
 
-            // Closes the three divs that are still open (the games row, the assets row and the
-            // container), innermost first. Every OpenElement needs exactly one matching
-            // CloseElement, or the builder throws when the frame is completed.
-            builder.CloseElement();
+            // Closes the two divs that are still open (the games row and the container), innermost
+            // first. Every OpenElement needs exactly one matching CloseElement, or the builder
+            // throws when the frame is completed.
             builder.CloseElement();
             builder.CloseElement();
         }
