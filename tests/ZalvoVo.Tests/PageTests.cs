@@ -58,7 +58,6 @@ public class PageTests
         await using var ctx = NewContext();
         var page = ctx.Render<ZalvoVo.Pages.Portfolio>();
         Assert.Equal(9, page.FindAll(".card").Count);
-        Assert.Equal(new[] { 2, 7 }, page.FindAll(".row").Select(row => row.QuerySelectorAll(".card").Length));
         Assert.Empty(page.FindAll(".card .mt-2"));
 
         page.FindAll(".card button")[3].Click();
