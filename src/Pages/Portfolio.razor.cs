@@ -13,7 +13,7 @@ namespace ZalvoVo.Pages
         /// instance, so the open or closed state lasts across re-renders but not across navigation
         /// that creates a new component.
         /// </summary>
-        private Dictionary<int, bool> IsCollapsed = new Dictionary<int, bool>();
+        private Dictionary<int, bool> IsExpanded = new Dictionary<int, bool>();
 
         /// <summary>
         /// The render tree is built by hand, so each sequence number is a fixed literal tied to its
@@ -179,7 +179,7 @@ namespace ZalvoVo.Pages
             // The indexer throws KeyNotFoundException for an id that was never seeded, so every
             // itemId passed to RenderCard must already have an entry from OnInitialized. A true
             // value renders the description and a false value omits it.
-            if (IsCollapsed[itemId])
+            if (IsExpanded[itemId])
             {
                 // The description is inserted as raw HTML inside the wrapper div, so it must be
                 // well-formed markup on its own. An unclosed tag would spill into the rest of the
@@ -200,29 +200,29 @@ namespace ZalvoVo.Pages
         {
             // Seeds one entry per card id, 0 to 8, all false, so every description starts hidden.
             // A new card needs its id added here as well, or the first render throws at the
-            // IsCollapsed lookup in RenderCard.
-            IsCollapsed[0] = false;
-            IsCollapsed[1] = false;
-            IsCollapsed[2] = false;
-            IsCollapsed[3] = false;
-            IsCollapsed[4] = false;
-            IsCollapsed[5] = false;
-            IsCollapsed[6] = false;
-            IsCollapsed[7] = false;
-            IsCollapsed[8] = false;
+            // IsExpanded lookup in RenderCard.
+            IsExpanded[0] = false;
+            IsExpanded[1] = false;
+            IsExpanded[2] = false;
+            IsExpanded[3] = false;
+            IsExpanded[4] = false;
+            IsExpanded[5] = false;
+            IsExpanded[6] = false;
+            IsExpanded[7] = false;
+            IsExpanded[8] = false;
         }
 
         private void ToggleCollapse(int itemId)
         {
-            if (IsCollapsed.ContainsKey(itemId))
+            if (IsExpanded.ContainsKey(itemId))
             {
-                IsCollapsed[itemId] = !IsCollapsed[itemId];
+                IsExpanded[itemId] = !IsExpanded[itemId];
             }
             else
             {
                 // An id with no entry is stored as false, so its description stays hidden and the
                 // first click changes nothing visible. A second click then flips it to true.
-                IsCollapsed.Add(itemId, false);
+                IsExpanded.Add(itemId, false);
             }
         }
     }
